@@ -33,7 +33,7 @@ namespace CyveTor.Plugins.Calls.Providers.TimelineSource.Calls
 			{
 				Number = number,
 				NormalizedNumber = rowCursor.GetString(rowCursor.GetColumnIndex(CallLog.Calls.CachedNormalizedNumber)),
-				ContactName = rowCursor.GetString(rowCursor.GetColumnIndex(CallLog.Calls.CachedName)) ?? (phoneContact.Value?.PhoneBookContactName),
+				ContactName = rowCursor.GetString(rowCursor.GetColumnIndex(CallLog.Calls.CachedName)) ?? (phoneContact.Value?.DisplayName),
 				Duration = rowCursor.GetInt(rowCursor.GetColumnIndex(CallLog.Calls.Duration)),
 				StartTimestamp = rowCursor.GetLong(rowCursor.GetColumnIndex(CallLog.Calls.Date)),
 				Type = (CallType)System.Enum.Parse(typeof(CallType), rowCursor.GetString(rowCursor.GetColumnIndex(CallLog.Calls.Type)))

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using Android.App;
 using Android.Content;
 using Android.Database;
@@ -52,18 +53,21 @@ namespace CyveTor.Plugins.Calls.Providers.TimelineSource.Calls
 		{
 			var selectClauses = new List<string>();
 
+			// The values of the clauses' "?" marks, in the order of the clauses.
+			var selectionValues = new List<string>();
+
 			if (minCallEndTimestamp != null)
 			{
 				// The SQL bound is widened to the minimum minus seven days' worth of seconds;
 				// exact filtering happens per row below. E.g. 1000000 becomes 395200.
-				selectClauses.Add(String.Format(s_CallLogHistoryContraint, minCallEndTimestamp.Value - s_SevenDaysAgoInSeconds));
+				selectClauses.Add(s_CallLogHistoryContraint);
+				selectionValues.Add((minCallEndTimestamp.Value - s_SevenDaysAgoInSeconds).ToString(CultureInfo.InvariantCulture));
 			}
 
 			if (maxCallEndTimestamp != null)
 			{
-				// Format has no placeholder here, so the clause keeps its "?" and no argument is
-				// supplied.
-				selectClauses.Add(String.Format(s_CallLogSelection2, maxCallEndTimestamp.Value));
+				selectClauses.Add(s_CallLogSelection2);
+				selectionValues.Add(maxCallEndTimestamp.Value.ToString(CultureInfo.InvariantCulture));
 			}
 
 			if (excludeNoDurationCalls)
@@ -85,9 +89,7 @@ namespace CyveTor.Plugins.Calls.Providers.TimelineSource.Calls
 			ICursor rowCursor;
 			try
 			{
-				// Selection arguments are null, so any "?" placeholders in the selection stay
-				// unbound.
-				rowCursor = contentResolver.Query(s_URI, selectionArguments, selection, null, sortOrder);
+				rowCursor = contentResolver.Query(s_URI, selectionArguments, selection, selectionValues.ToArray(), sortOrder);
 			}
 			catch (Exception e)
 			{

@@ -31,7 +31,7 @@ namespace CyveTor.Plugins.Calls.Providers.TimelineSource.Calls
 		{
 			// Builds 13 entries one hour apart in milliseconds, the latest at 2016-01-01 00:00 UTC
 			// (i = 13) and the earliest 12 hours before it (i = 1), then orders them newest first.
-			var list = Enumerable.Range( 1, 13 ).Select( i => new DummyCallLogEntry( "xxx xxx xxx", "xxx xxx xxx", "Mark", 1, CallType.Incoming, TimeUtils.ToUnixTime( new DateTime( 2016, 1, 1, 0, 0, 0, DateTimeKind.Utc ) ) - ( 13 - i ) * 60 * 60 * 1000 ) ).OrderByDescending( ( __ ) => __.StartTimestamp ).Where( delegate( DummyCallLogEntry __ )
+			var list = Enumerable.Range( 1, 13 ).Select( i => new DummyCallLogEntry( "xxx xxx xxx", "xxx xxx xxx", "Mark", 1, CallType.Incoming, ToUnixMilliseconds( new DateTime( 2016, 1, 1, 0, 0, 0, DateTimeKind.Utc ) ) - ( 13 - i ) * 60 * 60 * 1000 ) ).OrderByDescending( ( __ ) => __.StartTimestamp ).Where( delegate( DummyCallLogEntry __ )
 			{
 				// A null bound skips its check. Otherwise an entry is dropped when it starts after
 				// the min bound.

@@ -18,9 +18,9 @@ namespace CyveTor.Plugins.Calls.Providers.TimelineSource.Calls
         {
             PhoneContact result = new PhoneContact
                 {
-                    Id = rowCursor.GetLong(rowCursor.GetColumnIndex(ContactsContract.CommonDataKinds.Phone.InterfaceConsts.ContactId)),
-                    Number = rowCursor.GetString(rowCursor.GetColumnIndex(ContactsContract.CommonDataKinds.Phone.Number)),
-                    DisplayName = rowCursor.GetString(rowCursor.GetColumnIndex(ContactsContract.CommonDataKinds.Phone.InterfaceConsts.DisplayNamePrimary))
+                    Id = rowCursor.GetLong(rowCursor.GetColumnIndex(ContactsContract.PhoneLookup.InterfaceConsts.Id)),
+                    Number = rowCursor.GetString(rowCursor.GetColumnIndex(ContactsContract.PhoneLookup.InterfaceConsts.Number)),
+                    DisplayName = rowCursor.GetString(rowCursor.GetColumnIndex(ContactsContract.PhoneLookup.InterfaceConsts.DisplayName))
                 };
 
             return result;
