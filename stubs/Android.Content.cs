@@ -82,17 +82,18 @@ namespace Android.Content
 			var clauses = new List<string>();
 			using (var command = m_Connection.CreateCommand())
 			{
+				var address = uri.ToString();
 				var lookupPrefix = ContactsContract.PhoneLookup.ContentFilterUri + "/";
 				string table;
-				if (uri.ToString() == CallLog.Calls.ContentUri.ToString())
+				if (address == CallLog.Calls.ContentUri.ToString())
 				{
 					table = "calls";
 				}
-				else if (uri.ToString().StartsWith(lookupPrefix, StringComparison.Ordinal))
+				else if (address.StartsWith(lookupPrefix, StringComparison.Ordinal))
 				{
 					table = "phone_lookup";
 					clauses.Add("number = @number");
-					command.Parameters.AddWithValue("@number", System.Uri.UnescapeDataString(uri.ToString().Substring(lookupPrefix.Length)));
+					command.Parameters.AddWithValue("@number", System.Uri.UnescapeDataString(address.Substring(lookupPrefix.Length)));
 				}
 				else
 				{
