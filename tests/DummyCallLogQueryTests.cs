@@ -12,9 +12,8 @@ public class DummyCallLogQueryTests
 		Assert.Equal(new[] { Newest, Newest - Hour, Newest - 2 * Hour }, limited);
 		Assert.Equal(13, DummyCallLogQuery.GetCallLogs(null, null).Count());
 
-		// The min bound drops the entries that start after it.
-		var bounded = DummyCallLogQuery.GetCallLogs(Newest - 2 * Hour, null).ToList();
-		Assert.Equal(11, bounded.Count);
-		Assert.Equal(Newest - 2 * Hour, bounded[0].StartTimestamp);
+		// The bounds keep the entries inside them: the newest ends a second after the max.
+		var bounded = DummyCallLogQuery.GetCallLogs(Newest - 3 * Hour, Newest).Select(e => e.StartTimestamp);
+		Assert.Equal(new[] { Newest - Hour, Newest - 2 * Hour }, bounded);
 	}
 }

@@ -33,13 +33,13 @@ namespace CyveTor.Plugins.Calls.Providers.TimelineSource.Calls
 			// (i = 13) and the earliest 12 hours before it (i = 1), then orders them newest first.
 			var list = Enumerable.Range( 1, 13 ).Select( i => new DummyCallLogEntry( "xxx xxx xxx", "xxx xxx xxx", "Mark", 1, CallType.Incoming, ToUnixMilliseconds( new DateTime( 2016, 1, 1, 0, 0, 0, DateTimeKind.Utc ) ) - ( 13 - i ) * 60 * 60 * 1000 ) ).OrderByDescending( ( __ ) => __.StartTimestamp ).Where( delegate( DummyCallLogEntry __ )
 			{
-				// A null bound skips its check. Otherwise an entry is dropped when it starts after
-				// the min bound.
-				if( minCallEndTimestamp != null && __.StartTimestamp > minCallEndTimestamp )
+				// A null bound skips its check. Otherwise an entry is dropped when it starts at or
+				// before the min bound.
+				if( minCallEndTimestamp != null && __.StartTimestamp <= minCallEndTimestamp )
 					return false;
 				// The end time is start plus Duration seconds × 1000; for example, 1 s adds 1000
 				// ms.
-				if( maxCallEndTimestamp != null && ( __.StartTimestamp + ( __.Duration * 1000 ) ) < maxCallEndTimestamp )
+				if( maxCallEndTimestamp != null && ( __.StartTimestamp + ( __.Duration * 1000 ) ) >= maxCallEndTimestamp )
 					return false;
 				return true;
 			} );
