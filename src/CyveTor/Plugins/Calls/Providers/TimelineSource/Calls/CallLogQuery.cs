@@ -33,16 +33,16 @@ namespace CyveTor.Plugins.Calls.Providers.TimelineSource.Calls
 		private static readonly string s_CallLogDurationConstraint = CallLog.Calls.Duration + " > 0";
 
 		// (CallLog.Calls.Date + Duration * 1000) > Param1 
-		private static readonly string s_CallLogHistoryContraint = CallLog.Calls.Date + " + " + "(" + CallLog.Calls.Duration + " * 1000) > ?";
+		private static readonly string s_CallLogMinEndTimestampConstraint = CallLog.Calls.Date + " + " + "(" + CallLog.Calls.Duration + " * 1000) > ?";
 
 		// (CallLog.Calls.Date + Duration * 1000) < Param2
-		private static readonly string s_CallLogSelection2 = CallLog.Calls.Date + " + " + "(" + CallLog.Calls.Duration + " * 1000) < ?";
+		private static readonly string s_CallLogMaxEndTimestampConstraint = CallLog.Calls.Date + " + " + "(" + CallLog.Calls.Duration + " * 1000) < ?";
 
-		private static long s_SevenDaysAgoInSeconds;
+		private static long s_SevenDaysInSeconds;
 
 		static CallLogQuery()
 		{
-			s_SevenDaysAgoInSeconds = (long)TimeSpan.FromDays(7).TotalSeconds;
+			s_SevenDaysInSeconds = (long)TimeSpan.FromDays(7).TotalSeconds;
 		}
 
 		public static IEnumerable<CallLogEntry> GetCallLogs(
@@ -60,13 +60,13 @@ namespace CyveTor.Plugins.Calls.Providers.TimelineSource.Calls
 			{
 				// The SQL bound is widened to the minimum minus seven days' worth of seconds;
 				// exact filtering happens per row below. E.g. 1000000 becomes 395200.
-				selectClauses.Add(s_CallLogHistoryContraint);
-				selectionValues.Add((minCallEndTimestamp.Value - s_SevenDaysAgoInSeconds).ToString(CultureInfo.InvariantCulture));
+				selectClauses.Add(s_CallLogMinEndTimestampConstraint);
+				selectionValues.Add((minCallEndTimestamp.Value - s_SevenDaysInSeconds).ToString(CultureInfo.InvariantCulture));
 			}
 
 			if (maxCallEndTimestamp != null)
 			{
-				selectClauses.Add(s_CallLogSelection2);
+				selectClauses.Add(s_CallLogMaxEndTimestampConstraint);
 				selectionValues.Add(maxCallEndTimestamp.Value.ToString(CultureInfo.InvariantCulture));
 			}
 
@@ -78,18 +78,13 @@ namespace CyveTor.Plugins.Calls.Providers.TimelineSource.Calls
 
 			var selection = String.Join(" and ", selectClauses);
 
-			// Despite the name this is the column projection, not selection arguments.
-			var selectionArguments = s_Projection;
-
-			var sortOrder = s_CallLogOrderBy;
-
 			var itemCount = 0;
 
 			ContentResolver contentResolver = Android.App.Application.Context.ApplicationContext.ContentResolver;
-			ICursor rowCursor;
+			ICursor cursor;
 			try
 			{
-				rowCursor = contentResolver.Query(s_URI, selectionArguments, selection, selectionValues.ToArray(), sortOrder);
+				cursor = contentResolver.Query(s_URI, s_Projection, selection, selectionValues.ToArray(), s_CallLogOrderBy);
 			}
 			catch (Exception e)
 			{
@@ -97,7 +92,6 @@ namespace CyveTor.Plugins.Calls.Providers.TimelineSource.Calls
 				yield break;
 			}
 
-			var cursor = rowCursor;
 			try
 			{
 				if (cursor == null)
