@@ -21,15 +21,15 @@ internal class ContactLookup
     public static PhoneContact FindContact(string phoneNumber)
     {
         // The raw number is appended as a path segment to the phone lookup filter URI.
-        var normalizedNumberUri = Uri.WithAppendedPath(ContactsContract.PhoneLookup.ContentFilterUri, phoneNumber);
+        var phoneLookupUri = Uri.WithAppendedPath(ContactsContract.PhoneLookup.ContentFilterUri, phoneNumber);
 
         ContentResolver contentResolver = Android.App.Application.Context.ApplicationContext.ContentResolver;
-        ICursor rowCursor;
+        ICursor cursor;
         try
         {
             // Query errors, such as a missing contacts permission, are logged and turn into a null
             // result.
-            rowCursor = contentResolver.Query(normalizedNumberUri, s_Projection, null, null, null);
+            cursor = contentResolver.Query(phoneLookupUri, s_Projection, null, null, null);
         }
         catch (Exception e)
         {
@@ -37,7 +37,6 @@ internal class ContactLookup
             return null;
         }
 
-        var cursor = rowCursor;
         try
         {
             if (cursor == null)
