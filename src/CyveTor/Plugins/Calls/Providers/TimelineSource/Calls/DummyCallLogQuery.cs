@@ -31,24 +31,24 @@ namespace CyveTor.Plugins.Calls.Providers.TimelineSource.Calls
 		{
 			// Builds 13 entries one hour apart in milliseconds, the latest at 2016-01-01 00:00 UTC
 			// (i = 13) and the earliest 12 hours before it (i = 1), then orders them newest first.
-			var list = Enumerable.Range( 1, 13 ).Select( i => new DummyCallLogEntry( "xxx xxx xxx", "xxx xxx xxx", "Mark", 1, CallType.Incoming, ToUnixMilliseconds( new DateTime( 2016, 1, 1, 0, 0, 0, DateTimeKind.Utc ) ) - ( 13 - i ) * 60 * 60 * 1000 ) ).OrderByDescending( ( __ ) => __.StartTimestamp ).Where( delegate( DummyCallLogEntry __ )
+			var entries = Enumerable.Range( 1, 13 ).Select( i => new DummyCallLogEntry( "xxx xxx xxx", "xxx xxx xxx", "Mark", 1, CallType.Incoming, ToUnixMilliseconds( new DateTime( 2016, 1, 1, 0, 0, 0, DateTimeKind.Utc ) ) - ( 13 - i ) * 60 * 60 * 1000 ) ).OrderByDescending( entry => entry.StartTimestamp ).Where( delegate( DummyCallLogEntry entry )
 			{
 				// A null bound skips its check. Otherwise an entry is dropped when it starts at or
 				// before the min bound.
-				if( minCallEndTimestamp != null && __.StartTimestamp <= minCallEndTimestamp )
+				if( minCallEndTimestamp != null && entry.StartTimestamp <= minCallEndTimestamp )
 					return false;
 				// The end time is start plus Duration seconds × 1000; for example, 1 s adds 1000
 				// ms.
-				if( maxCallEndTimestamp != null && ( __.StartTimestamp + ( __.Duration * 1000 ) ) >= maxCallEndTimestamp )
+				if( maxCallEndTimestamp != null && ( entry.StartTimestamp + ( entry.Duration * 1000 ) ) >= maxCallEndTimestamp )
 					return false;
 				return true;
 			} );
 			// Take runs after the newest-first ordering, so the limit keeps the most recent
 			// entries.
-			foreach( var i in maxItems != null
-				? list.Take( maxItems.Value )
-				: list )
-				yield return i;
+			foreach( var entry in maxItems != null
+				? entries.Take( maxItems.Value )
+				: entries )
+				yield return entry;
 		}
 
 		/// <summary>
