@@ -29,7 +29,7 @@ namespace CyveTor.Plugins.Calls.Providers.TimelineSource.Calls
 			// Lazy so the address book is queried only when the cached name is null.
 			Lazy<PhoneContact> phoneContact = new Lazy<PhoneContact>(() => ContactLookup.FindContact(number));
 			// Parsing Type or reading a column can throw; the query skips such rows.
-			var entry = new CallLogEntry()
+			return new CallLogEntry()
 			{
 				Number = number,
 				NormalizedNumber = rowCursor.GetString(rowCursor.GetColumnIndex(CallLog.Calls.CachedNormalizedNumber)),
@@ -38,7 +38,6 @@ namespace CyveTor.Plugins.Calls.Providers.TimelineSource.Calls
 				StartTimestamp = rowCursor.GetLong(rowCursor.GetColumnIndex(CallLog.Calls.Date)),
 				Type = (CallType)System.Enum.Parse(typeof(CallType), rowCursor.GetString(rowCursor.GetColumnIndex(CallLog.Calls.Type)))
 			};
-			return entry;
 		}
 	}
 }

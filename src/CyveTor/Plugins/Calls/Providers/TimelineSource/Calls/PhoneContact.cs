@@ -16,14 +16,12 @@ namespace CyveTor.Plugins.Calls.Providers.TimelineSource.Calls
         /// </summary>
         public static PhoneContact CreateFromRowCursor(ICursor rowCursor)
         {
-            PhoneContact result = new PhoneContact
+            return new PhoneContact
                 {
                     Id = rowCursor.GetLong(rowCursor.GetColumnIndex(ContactsContract.PhoneLookup.InterfaceConsts.Id)),
                     Number = rowCursor.GetString(rowCursor.GetColumnIndex(ContactsContract.PhoneLookup.InterfaceConsts.Number)),
                     DisplayName = rowCursor.GetString(rowCursor.GetColumnIndex(ContactsContract.PhoneLookup.InterfaceConsts.DisplayName))
                 };
-
-            return result;
         }
     }
 }
